@@ -13,6 +13,10 @@ using UnityEngine.Advertisements;
 /// </summary>
 public class AdUnityRewarded : RewardedAdsBehaviour
 {
+    public AdUnityRewarded()
+    {
+    }
+
     public AdUnityRewarded(string _idAndroid, string _IdIOS, bool _testMode)
     {
         print("[AdUnityRewarded] Constructor with parameters Called ");

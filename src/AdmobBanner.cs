@@ -44,6 +44,8 @@ public class AdmobBanner : MonoBehaviour {
     private bool adLoaded = false;
     private bool shouldShow = false;
 
+    public bool IsAdLoaded { get { return adLoaded; } }
+
 
 
 

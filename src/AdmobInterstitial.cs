@@ -41,6 +41,8 @@ public class AdmobInterstitial : MonoBehaviour {
     bool  isLoaded = false;
     bool isLoadingInProgress =false;
 
+    public bool IsAdLoaded { get { return isLoaded; } }
+
 
    
 

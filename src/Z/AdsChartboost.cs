@@ -15,6 +15,11 @@ namespace Z
         /// </summary>
         private bool _adLoaded = false;
 
+        public AdsChartboost()
+            : base()
+        {
+        }
+
         public AdsChartboost(string _idAndroid, string _IdIOS, bool _testMode)
         {
             print("[AdsChartboost] Constructor with parameters Called ");

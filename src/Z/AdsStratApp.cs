@@ -13,6 +13,11 @@ namespace Z
         private bool m_adisLoaded = true;
         public InterstitalAdOrientation     m_Orientation = InterstitalAdOrientation.InterstitalAdOrientationAutoRotation;
 
+        public AdsStratApp()
+            : base()
+        {
+        }
+
         // Use this for initialization
         public AdsStratApp(string _idAndroid, string _IdIOS, bool _testMode, InterstitalAdOrientation _orientation)
             : base()

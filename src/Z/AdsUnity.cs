@@ -7,6 +7,11 @@ namespace Z
 
    public class AdsUnity : AdsBehaviour
     {
+        public AdsUnity()
+            : base()
+        {
+        }
+
         // Use this for initialization
         public AdsUnity(string _idAndroid, string _IdIOS, bool _testMode)
         {

@@ -67,7 +67,7 @@ namespace Z
             AppLovin.SetTestAdsEnabled(m_enableTestMode.ToString());
             // Events from the SDK are routed to this GameObject by name and arrive in
             // onAppLovinEventReceived.
-            AppLovin.SetUnityAdListener(gameObject.ToString());
+            AppLovin.SetUnityAdListener(gameObject.name);
         }
 
         private void SetBannerLisntener(AdsAppLovinBanner m_object)

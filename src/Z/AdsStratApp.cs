@@ -5,7 +5,7 @@ namespace Z
     /// <summary>
     /// Wrapper whose readiness comes only from onReceiveAd and onFailedToReceiveAd.
     /// </summary>
-    public class AdsStratApp : AdsBehaviour
+    public class AdsStratApp : AdsBehaviour, StartApp.IAdListener
     {
         /// <summary>
         /// Starts true, so isAdReady reports ready before any receive callback.
@@ -77,16 +77,21 @@ namespace Z
         protected override void Init()
         {
             base.Init();
+            // The app id is always taken from the Android id, whatever the platform.
+            StartApp.StartAppAds.Init(m_androidGameId);
+            LoadAd();
         }
 
 
         public void ShowSplashAd()
         {
+            StartApp.StartAppAds.ShowSplash();
         }
 
         public override void LoadAd()
         {
             base.LoadAd();
+            StartApp.StartAppAds.LoadAd(m_Orientation, this);
         }
         public void onReceiveAd()
         {
@@ -102,7 +107,8 @@ namespace Z
         {
             base.ShowAd();
 
-            // Showing only logs and calls LoadAd; nothing is shown from here.
+            // Shows the loaded ad, then loads the next one.
+            StartApp.StartAppAds.ShowAd();
             LoadAd();
 
         }

@@ -7,6 +7,8 @@ namespace Z
 
    public class AdsUnity : AdsBehaviour
     {
+        ShowOptions options;
+
         public AdsUnity()
             : base()
         {
@@ -68,9 +70,8 @@ namespace Z
             }
             if (Advertisement.isInitialized)
             {
-                // These options are built locally and never passed to Show, so HandleShowResult is
-                // not called from ShowAd.
-                ShowOptions options = new ShowOptions();
+                // Kept for ShowAd, so that HandleShowResult gets the result of each show.
+                options = new ShowOptions();
                 options.resultCallback = HandleShowResult;
             }
 
@@ -90,7 +91,7 @@ namespace Z
             // Shows the default placement only when it is ready; otherwise it only logs.
             if (Advertisement.IsReady())
             {
-                Advertisement.Show();
+                Advertisement.Show(options);
             }
             else {
                 print("Unity Advertisment not ready");

@@ -11,49 +11,53 @@ var buttons = new GameObject("Buttons").AddComponent<AdsOnClick>();
 _ = AdsManager.Instance;
 Engine.RunFrames(1);
 
-var objects = new Dictionary<string, GameObject>();
+var carriers = new Dictionary<string, GameObject>();
+var components = new[] { typeof(AdsOnEnable), typeof(AdsOnDisable), typeof(DelayedAdsOnEnable) };
 string line;
 while ((line = Console.ReadLine()) != null)
 {
     string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
     if (words.Length == 0)
         continue;
+    string command = string.Join(" ", words);
+    // A button calls a public method by its name, on AdsOnClick or, like the delayed shows, on AdsManager.
+    MethodInfo button = typeof(AdsOnClick).GetMethod(words[0], BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)
+        ?? typeof(AdsManager).GetMethod(words[0], BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly, Type.EmptyTypes);
+    Type component = words.Length > 1 ? Array.Find(components, type => type.Name == words[1]) : null;
     try
     {
-        MethodInfo button = typeof(AdsOnClick).GetMethod(words[0], BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
-        if (button != null && words.Length == 1)
-            button.Invoke(buttons, null);
-        else if (words[0] == "enable" && words.Length == 5 && Type.GetType(words[1] + ", Z.AdsManager") is Type type)
+        if (button != null && button.ReturnType == typeof(void) && words.Length == 1)
+            button.Invoke(button.DeclaringType == typeof(AdsOnClick) ? buttons : AdsManager.Instance, null);
+        else if (words[0] == "enable" && words.Length == 5 && component != null)
         {
-            if (!objects.TryGetValue(words[1], out var carrier))
+            if (!carriers.TryGetValue(component.Name, out GameObject carrier))
             {
-                carrier = objects[words[1]] = new GameObject(words[1]);
+                carrier = carriers[component.Name] = new GameObject(component.Name);
                 carrier.SetActive(false);
-                carrier.AddComponent(type);
+                carrier.AddComponent(component);
             }
-            carrier.SetActive(false);
-            Component component = (Component)carrier.GetComponent<MonoBehaviour>();
-            type.GetField("_InterstitialAds").SetValue(component, Enum.Parse<InterstitialAds>(words[2]));
-            type.GetField("_BannerAds").SetValue(component, Enum.Parse<BannerAds>(words[3]));
-            type.GetField("_NativeAds").SetValue(component, Enum.Parse<NativeAds>(words[4]));
+            MonoBehaviour ads = carrier.GetComponent<MonoBehaviour>();
+            component.GetField("_InterstitialAds").SetValue(ads, Enum.Parse<InterstitialAds>(words[2]));
+            component.GetField("_BannerAds").SetValue(ads, Enum.Parse<BannerAds>(words[3]));
+            component.GetField("_NativeAds").SetValue(ads, Enum.Parse<NativeAds>(words[4]));
             carrier.SetActive(true);
         }
-        else if (words[0] == "disable" && words.Length == 2 && objects.ContainsKey(words[1]))
-            objects[words[1]].SetActive(false);
+        else if (words[0] == "disable" && words.Length == 2 && component != null && carriers.ContainsKey(component.Name))
+            carriers[component.Name].SetActive(false);
         else if (words[0] == "wait" && words.Length == 2)
             Engine.RunFrames((int)Math.Ceiling(float.Parse(words[1]) / Time.deltaTime) - 1);
-        else if (line.Trim() == "ads on" || line.Trim() == "ads off")
-            AdsManager.Instance.EnableAds = words[1] == "on";
-        else if (line.Trim() == "rewarded")
+        else if (command == "ads on" || command == "ads off")
+            AdsManager.Instance.EnableAds = command == "ads on";
+        else if (command == "rewarded")
             AdsManager.Instance.RewardedAdsManager.ShowVideo(rewarded => Console.WriteLine("Rewarded video result: " + rewarded));
         else if (words[0] == "scene" && words.Length == 2)
             SceneManager.LoadScene(words[1]);
         else
-            Console.WriteLine("Unknown command: " + line);
+            Console.WriteLine("Unknown command: " + command);
     }
     catch (Exception error) when (error is FormatException || error is ArgumentException)
     {
-        Console.WriteLine("Bad value in \"" + line + "\": " + error.Message);
+        Console.WriteLine("Bad value in \"" + command + "\": " + error.Message);
     }
     Engine.RunFrames(1);
 }

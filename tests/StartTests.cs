@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -11,7 +12,7 @@ public class StartTests : AdsTest
     {
         AdsManager manager = StartAds();
 
-        Assert.Subset(new System.Collections.Generic.HashSet<string>(Lines()), new System.Collections.Generic.HashSet<string> {
+        Assert.Subset(new HashSet<string>(Lines()), new HashSet<string> {
             "[AdMob] native ad loaded",
             "[AdMob] banner loaded",
             "[AdMob] interstitial loaded",

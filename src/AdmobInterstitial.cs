@@ -158,9 +158,9 @@ public class AdmobInterstitial : MonoBehaviour {
     {
         print("HandleAdClosing event received.");
         isLoaded = false;
-        // isLoaded is cleared first so that requestInterstitial's early return does not skip
-        // loading the next ad.
-        requestInterstitial();
+        // An interstitial is used once, so a new one is made; isLoaded is cleared first so that
+        // requestInterstitial's early return does not skip loading the next ad.
+        instantiateInterstitital();
     }
 
     public void HandleAdClosed(object sender, EventArgs args)

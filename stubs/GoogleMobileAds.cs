@@ -1,6 +1,7 @@
 // Stand-in for Google's Mobile Ads SDK for Unity (GoogleMobileAds.Api), which cannot be had here: only
 // what src/ calls. It prints what it does; an ad loads on a later frame, or fails there when its unit id
-// is empty; showing a loaded ad plays it, and showing with none loaded shows nothing.
+// is empty; showing a loaded ad plays it, and showing with none loaded shows nothing. An interstitial is
+// used once: after it is shown it loads no more, and a new one must be made.
 using System;
 using UnityEngine;
 
@@ -29,7 +30,7 @@ namespace GoogleMobileAds.Api
     public abstract class Ad
     {
         readonly string kind, adUnitId;
-        protected bool loaded;
+        protected bool loaded, spent;
 
         public event EventHandler<EventArgs> OnAdLoaded, OnAdFailedToLoad, OnAdOpening, OnAdClosed, OnAdLeavingApplication;
 
@@ -44,8 +45,8 @@ namespace GoogleMobileAds.Api
             Debug.Log("[AdMob] " + kind + " loading " + adUnitId);
             Engine.NextFrame(() =>
             {
-                loaded = !string.IsNullOrEmpty(adUnitId);
-                Debug.Log("[AdMob] " + kind + (loaded ? " loaded" : " failed to load: no ad unit id"));
+                loaded = !spent && !string.IsNullOrEmpty(adUnitId);
+                Debug.Log("[AdMob] " + kind + (loaded ? " loaded" : spent ? " failed to load: used once" : " failed to load: no ad unit id"));
                 (loaded ? OnAdLoaded : OnAdFailedToLoad)?.Invoke(this, EventArgs.Empty);
             });
         }
@@ -55,6 +56,7 @@ namespace GoogleMobileAds.Api
         protected void Play()
         {
             loaded = false;
+            spent = true;
             Log("shown");
             OnAdOpening?.Invoke(this, EventArgs.Empty);
             Log("closed");

@@ -61,7 +61,8 @@ public class SceneObjectTests : AdsTest
         manager.ShowNativeAdWithDelay(NativeAds.admob_small, 1);
         manager.ShowNativeAdWithDelay(NativeAds.hide, 0.5f);
         Wait(1.1f);
-        Assert.Equal(new[] { "[UnityAds] video shown: Finished" }, Shown());
+        Assert.Equal(new[] { "[AppLovin] banner hidden", "[AdMob] banner hidden", "[AdMob] banner hidden",
+            "[AdMob] native ad hidden", "[UnityAds] video shown: Finished" }, Shown());
 
         manager.ShowInterstitailAdWithDelay(InterstitialAds.Admob, 0.5f);
         Wait(0.6f);

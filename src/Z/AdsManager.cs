@@ -768,9 +768,9 @@ namespace Z{
 			{
 				yield return 0;
 			}
-			// Reads the flag when the delay expires, not when the request was made, so the newest
-			// request overrides older ones.
-			if(shouldShowBannerWithDelay)
+			// Reads the flag when the delay expires, not when the request was made, and runs only
+			// when the newest request is of the same kind (show or hide), so it overrides older ones.
+			if(shouldShowBannerWithDelay == (m_BannerAds!=BannerAds.hideBanner))
 				ShowBannerAd (m_BannerAds);
 			
 		}
@@ -791,7 +791,7 @@ namespace Z{
 				yield return 0;
 			}
 			// Same rule as the banner: a later hide request suppresses an earlier delayed show.
-			if(shouldshownativewithdelay)
+			if(shouldshownativewithdelay == (m_NativeAds!=NativeAds.hide))
 				ShowNativeAd (m_NativeAds);
 		}
 		#endregion

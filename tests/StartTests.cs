@@ -41,6 +41,8 @@ public class StartTests : AdsTest
         manager.ShowInterstitailAd(InterstitialAds.Admob);
         manager.ShowInterstitailAd(InterstitialAds.AdColony);
         manager.ShowInterstitailAd(InterstitialAds.Startapp);
+        manager.ShowInterstitailAd(InterstitialAds.charboost);
+        manager.ShowInterstitailAd(InterstitialAds.AppLovin);
         manager.ShowBanner(true);
         manager.ShowBanner(false);
         manager.ShowNativeSmall(true);

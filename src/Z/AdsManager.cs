@@ -483,24 +483,25 @@ namespace Z{
 		/// </summary>
 		public void ShowChartBoost()
 		{
-			
-			// When Chartboost is not ready, it starts a new load and falls back to the
-			// ShowInterstitial2 chain.
-			if(_AdChartboost.isAdReady())
-			{
-				print("Showing Chartboost");
-				_AdChartboost.ShowAd();
-				
+			if(_adsEnabled)
+			{ 
+				// When Chartboost is not ready, it starts a new load and falls back to the
+				// ShowInterstitial2 chain.
+				if(_AdChartboost.isAdReady())
+				{
+					print("Showing Chartboost");
+					_AdChartboost.ShowAd();
+					
+				}
+				else
+				{
+					print("Chartboost Not Avaible - delegating to Others ");
+					_AdChartboost.LoadAd();
+					ShowInterstitial2 ();
+					
+					
+				}
 			}
-			else
-			{
-				print("Chartboost Not Avaible - delegating to Others ");
-				_AdChartboost.LoadAd();
-				ShowInterstitial2 ();
-				
-				
-			}
-			
 		}
 		
         
@@ -510,7 +511,10 @@ namespace Z{
         /// </summary>
 		public void ShowApplovin()
 		{
+			if(_adsEnabled)
+			{ 
 				_AdLovinInterstitialAd.ShowAd();
+			}
 		}
 
         /// <summary>

@@ -4,8 +4,8 @@ namespace Z
     using ChartboostSDK;
 
     /// <summary>
-    /// Interstitial wrapper whose readiness depends only on the cache and fail callbacks registered
-    /// in OnEnable.
+    /// Interstitial wrapper whose readiness depends only on the cache, fail and display callbacks
+    /// registered in OnEnable.
     /// </summary>
     public class AdsChartboost : Z.AdsBehaviour
     {
@@ -103,7 +103,7 @@ namespace Z
         }
 
         /// <summary>
-        /// Reports the last cache result; it is not cleared when an ad is shown.
+        /// Reports the last cache result; it is cleared when the cached ad is shown.
         /// </summary>
         public override bool isAdReady()
         {
@@ -179,6 +179,8 @@ namespace Z
         void didDisplayInterstitial(CBLocation location)
         {
             MonoBehaviour.print("Chartboost." + System.Reflection.MethodBase.GetCurrentMethod().Name + " -- " + location.ToString());
+            // The shown ad is used up; the next one is ready only when its cache callback arrives.
+            _adLoaded = false;
         }
 
         void didCacheInterstitial(CBLocation location)

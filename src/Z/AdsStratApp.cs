@@ -8,9 +8,9 @@ namespace Z
     public class AdsStratApp : AdsBehaviour, StartApp.IAdListener
     {
         /// <summary>
-        /// Starts true, so isAdReady reports ready before any receive callback.
+        /// Starts false, so isAdReady reports ready only after a receive callback.
         /// </summary>
-        private bool m_adisLoaded = true;
+        private bool m_adisLoaded = false;
         public InterstitalAdOrientation     m_Orientation = InterstitalAdOrientation.InterstitalAdOrientationAutoRotation;
 
         public AdsStratApp()

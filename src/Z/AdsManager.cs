@@ -73,64 +73,64 @@ namespace Z{
 
 
 			//AdmobNativeSmall
-			bool isIOS = false;
-			// isIOS is true only when running in the Windows editor; every block below resets it
+			bool testMode = false;
+			// testMode is true only when running in the Windows editor; every block below resets it
 			// to false and repeats this check before configuring its network.
 			if(Application.platform == RuntimePlatform.WindowsEditor)
 			{
-				isIOS = true;
+				testMode = true;
 			}
 			
 			_AdmobNativeSmall = gameObject.AddComponent<AdsAdMobNativeSmall>();
-			_AdmobNativeSmall.Configure(ZSettings.Instance.GetAdmob_Native_Small_Android(),ZSettings.Instance.GetAdmob_Native_Small_iOS(),isIOS);
+			_AdmobNativeSmall.Configure(ZSettings.Instance.GetAdmob_Native_Small_Android(),ZSettings.Instance.GetAdmob_Native_Small_iOS(),testMode);
 
 
             // Admob Banner
-            isIOS = false;
+            testMode = false;
 			if (Application.platform == RuntimePlatform.WindowsEditor) {
-				isIOS = true;
+				testMode = true;
 			}
 			_AdmobBannerAd = gameObject.AddComponent<AdsAdMobBanner> ();
-			_AdmobBannerAd.Configure(ZSettings.Instance.GetAdMobBannerId_Android(),ZSettings.Instance.GetAdMobBannerId_iOS(),isIOS);
+			_AdmobBannerAd.Configure(ZSettings.Instance.GetAdMobBannerId_Android(),ZSettings.Instance.GetAdMobBannerId_iOS(),testMode);
 
 
             //UNITY
-			isIOS = false;
+			testMode = false;
 			if(Application.platform == RuntimePlatform.WindowsEditor)
 			{
-				isIOS = true;
+				testMode = true;
 			}
 			
 			_UnityAds = gameObject.AddComponent<AdsUnity>();
-			_UnityAds.Configure (ZSettings.Instance.UnityAppId_Android,ZSettings.Instance.UnityAppId_iOS,isIOS);
+			_UnityAds.Configure (ZSettings.Instance.UnityAppId_Android,ZSettings.Instance.UnityAppId_iOS,testMode);
 
             //  APPLOVIN
-			isIOS = false;
+			testMode = false;
 			if(Application.platform == RuntimePlatform.WindowsEditor)
 			{
-				isIOS = true;
+				testMode = true;
 			}
-		    _applovin = gameObject.AddComponent<AdsAppLovin>() as AdsAppLovin;
-			_applovin.Configure (ZSettings.Instance.ApplovinSDKkey_Android,ZSettings.Instance.ApplovinSDKkey_iOS,isIOS);
+		    _applovin = gameObject.AddComponent<AdsAppLovin>();
+			_applovin.Configure (ZSettings.Instance.ApplovinSDKkey_Android,ZSettings.Instance.ApplovinSDKkey_iOS,testMode);
 
 
 
 
 			//  APPLOVIN INTERSTITIAL
-			isIOS = false;
+			testMode = false;
 			if (Application.platform == RuntimePlatform.WindowsEditor) {
-				isIOS = true;
+				testMode = true;
 			}
-			_AdLovinInterstitialAd = gameObject.AddComponent<AdsAppLovinInterstitial> () as AdsAppLovinInterstitial;
-			_AdLovinInterstitialAd.Configure (isIOS);
+			_AdLovinInterstitialAd = gameObject.AddComponent<AdsAppLovinInterstitial> ();
+			_AdLovinInterstitialAd.Configure (testMode);
 
 			//  APPLOVIN Banner
-			isIOS = false;
+			testMode = false;
 			if (Application.platform == RuntimePlatform.WindowsEditor) {
-				isIOS = true;
+				testMode = true;
 			}
-			_AdLovinBannerAd = gameObject.AddComponent<AdsAppLovinBanner>() as AdsAppLovinBanner;
-			_AdLovinBannerAd.Configure (isIOS);
+			_AdLovinBannerAd = gameObject.AddComponent<AdsAppLovinBanner>();
+			_AdLovinBannerAd.Configure (testMode);
 
 			// Must run after both AppLovin components are created, because the listener is given
 			// references to them.
@@ -139,52 +139,52 @@ namespace Z{
 
 
             //ADCOLONY
-			isIOS = false;
+			testMode = false;
 			if(Application.platform == RuntimePlatform.WindowsEditor)
 			{
-				isIOS = true;
+				testMode = true;
 			}
 			
 			_AdColonyAds = gameObject.AddComponent<AdsAdColony>();
-			_AdColonyAds.Configure (ZSettings.Instance.GetADColonyAppId_Android(), ZSettings.Instance.GetADColonyAppId_iOS(), isIOS,ZSettings.Instance.ADColonyZoneId_Android,ZSettings.Instance.ADColonyZoneId_iOS);
+			_AdColonyAds.Configure (ZSettings.Instance.GetADColonyAppId_Android(), ZSettings.Instance.GetADColonyAppId_iOS(), testMode,ZSettings.Instance.ADColonyZoneId_Android,ZSettings.Instance.ADColonyZoneId_iOS);
 
 
 
    
 			//StartApp
-			isIOS = false;
+			testMode = false;
 			if(Application.platform == RuntimePlatform.WindowsEditor)
 			{
-				isIOS = true;
+				testMode = true;
 			}
 
 			_StartAppAds = gameObject.AddComponent<AdsStratApp>();
-			_StartAppAds.Configure (ZSettings.Instance.GetStartAppId_Android(),ZSettings.Instance.GetStartAppId_iOS(),isIOS,InterstitalAdOrientation.InterstitalAdOrientationLandscape);
+			_StartAppAds.Configure (ZSettings.Instance.GetStartAppId_Android(),ZSettings.Instance.GetStartAppId_iOS(),testMode,InterstitalAdOrientation.InterstitalAdOrientationLandscape);
 
 
 
 
 
             //ADMOB
-			isIOS = false;
+			testMode = false;
 			if(Application.platform == RuntimePlatform.WindowsEditor)
 			{
-				isIOS = true;
+				testMode = true;
 			}
 			_AdmobInterstitailAds = gameObject.AddComponent<AdsAdMobInterstitial>();
-			_AdmobInterstitailAds.Configure(ZSettings.Instance.GetAdMobInterstitialId_Android(),ZSettings.Instance.GetAdMobInterstitialId_iOS(),isIOS);
+			_AdmobInterstitailAds.Configure(ZSettings.Instance.GetAdMobInterstitialId_Android(),ZSettings.Instance.GetAdMobInterstitialId_iOS(),testMode);
 
 		
 
 
 			//charboost
-			isIOS = false;
+			testMode = false;
 			if(Application.platform == RuntimePlatform.WindowsEditor)
 			{
-				isIOS = true;
+				testMode = true;
 			}
 			_AdChartboost = gameObject.AddComponent<AdsChartboost>();
-			_AdChartboost.Configure(isIOS);
+			_AdChartboost.Configure(testMode);
 			// Chartboost is the only network loaded explicitly here, so an ad can be ready before
 			// the first ShowChartBoost call.
 			_AdChartboost.LoadAd();

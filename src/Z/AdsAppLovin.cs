@@ -56,9 +56,7 @@ namespace Z
             print("[AdAppLovin] Init ()");
 
             // The SDK key is always taken from the Android id, whatever the platform.
-            string AppLovinSDKKey = null;
-            AppLovinSDKKey = m_androidGameId;
-            AppLovin.SetSdkKey(AppLovinSDKKey);
+            AppLovin.SetSdkKey(m_androidGameId);
             AppLovin.InitializeSdk();
 
             // The first interstitial is preloaded right after initialization so one can be ready

@@ -50,9 +50,6 @@ namespace Z
         {
             base.Init();
 
-            // The id is read into a local that is not used further.
-            string AppLovinBannerId = m_androidGameId;
-
             instantiated = true;
         }
 

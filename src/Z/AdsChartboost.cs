@@ -61,10 +61,8 @@ namespace Z
         {
             base.Init();
 
-            // The configured Android id is copied into a local that is not used; the SDK is
-            // created with the ZSettings id and signature.
-            string ChartboostAppId = null;
-            ChartboostAppId = m_androidGameId;
+            // The configured ids are not used; the SDK is created with the ZSettings id and
+            // signature.
             print(string.Format("Initialize AdsChartboost Ads using Game ID {0} with Test Mode {1}.", ZSettings.Instance.Chartboost_Id, m_enableTestMode ? "enabled" : "disabled"));
 
             print("Chartboost ID: " + Z.ZSettings.Instance.Chartboost_Id);

@@ -127,12 +127,11 @@ namespace Z
         /// <summary> Return's Random in Enum</summary>
         static T GetRandomEnum<T>()
         {
-            System.Array A = System.Enum.GetValues(typeof(T));
+            System.Array values = System.Enum.GetValues(typeof(T));
             // Random.Range with int arguments excludes the maximum, so every enum value can be
             // picked and no index goes out of range. With three values it picks an index from 0 to
             // 2.
-            T V = (T)A.GetValue(UnityEngine.Random.Range(0, A.Length));
-            return V;
+            return (T)values.GetValue(UnityEngine.Random.Range(0, values.Length));
         }
     }
 }

@@ -45,9 +45,7 @@ namespace Z
 
 
             // The game id is always taken from the Android id, whatever the platform.
-            string UnityGameId = null;
-
-            UnityGameId = m_androidGameId;
+            string UnityGameId = m_androidGameId;
 
             // An empty id stops initialization; the isInitialized check below can still pass if
             // the SDK was set up elsewhere.

@@ -35,9 +35,9 @@ namespace Z
 
 
         // Called when active scene is changed
-        void ActiveSceneIsChanged(UnityEngine.SceneManagement.Scene scene1, UnityEngine.SceneManagement.Scene scene2)
+        void ActiveSceneIsChanged(UnityEngine.SceneManagement.Scene previous, UnityEngine.SceneManagement.Scene active)
         {
-            print(string.Format("Scene1 {0} , Scene2 {1}", scene1.name, scene2.name));
+            print(string.Format("Scene1 {0} , Scene2 {1}", previous.name, active.name));
             // Only the scene timer resets; the game timer keeps running across scene changes.
             m_SceneSessionTime = 0;
         }
